@@ -1,0 +1,380 @@
+using System;
+using System.Windows.Forms;
+
+using OpenGL;
+
+using Gl3DObject;
+
+namespace GameArea
+{
+    /// <summary>
+    /// Owns the track grid, scroll position, score and effects for one run of a level.
+    /// </summary>
+    public class GameAreaClass
+    {
+        internal int SecCount;
+        internal double FPosition;
+        internal GamePlayer.GamePlayerClass FPlayer;
+        internal byte[,] FTrack;
+        internal NumbersRender.NumbersRenderClass FNumbers;
+        internal bool FUseTurbo;
+        internal VertexBuffer FItems;
+        internal VertexBuffer FEffectsBuff;
+        internal System.Collections.Generic.List<GameEffect.GameEffectClass> FEffects;
+        internal int FScore;
+        internal bool FGameEnd;
+        internal bool FEndLevel;
+        internal int FLevel;
+
+        public void InitFields()
+        {
+            SecCount = 16;
+            FPlayer = new GamePlayer.GamePlayerClass();
+            FNumbers = new NumbersRender.NumbersRenderClass();
+            FItems = new VertexBuffer();
+            FEffectsBuff = new VertexBuffer();
+            FEffects = new System.Collections.Generic.List<GameEffect.GameEffectClass>();
+            FScore = 0;
+            FLevel = 0;
+        }
+
+        protected internal void DrawRamp()
+        {
+            double a;
+
+            OpenGL.OpenGL.glPushMatrix();
+            double fs, ds;
+            // This value is overwritten on the first loop pass; fs is reused as the cosine of the
+            // section's start angle.
+            fs = Math.PI / SecCount;
+            // mk is the first track row shown; only the fractional part of FPosition scrolls the
+            // geometry, so rows shift by whole steps.
+            int mk = (int)Math.Truncate(FPosition);
+            OpenGL.OpenGL.glScalef(1, 1, 0.5f);
+            OpenGL.OpenGL.glTranslatef(0, 0, (float)(FPosition - mk));
+            // Each of the SecCount sections spans PI/SecCount of a half circle from angle 0 to PI,
+            // drawn as x=cos, y=-sin.
+            for (int i = 0; i <= SecCount - 1; i++)
+            {
+                fs = Math.Cos(Math.PI / SecCount * i);
+                a = -Math.Sin(Math.PI / SecCount * i);
+                ds = Math.Cos(Math.PI / SecCount * (i + 1));
+                double sa = -Math.Sin(Math.PI / SecCount * (i + 1));
+                for (int j = 0; j <= 59; j++)
+                {
+                    double dss;
+                    // Checkerboard shade: alternates with j, flips with the parity of mk so the
+                    // pattern stays fixed to the track while scrolling, and odd sections are 0.1
+                    // darker.
+                    if (mk % 2 != 0)
+                        dss = j % 2 * 0.5 + 0.5 - i % 2 * 0.1;
+                    else
+                        dss = ((j + 1) % 2) * 0.5 + 0.5 - i % 2 * 0.1;
+                    // Rows past the 256-row grid are skipped, so the far end of the track simply
+                    // stops.
+                    if (j + mk < 256)
+                    {
+                        byte bs = FTrack[i, j + mk];
+                        switch (bs)
+                        {
+                            case (byte)(0):
+                            {
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
+                                OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
+                                OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glEnd();
+                                break;
+                            }
+                            // Items 3 and 4 sit on a normal floor tile, so the floor is drawn
+                            // before the item.
+                            case (byte)(3):
+                            case (byte)(4):
+                            {
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
+                                OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
+                                OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glEnd();
+                                switch (bs)
+                                {
+                                    case (byte)(3):
+                                    case (byte)(4):
+                                    {
+                                        OpenGL.OpenGL.glPushMatrix();
+                                        // Dividing by 2.25 rather than 2 pulls the item inward
+                                        // from the surface towards the ramp's centre.
+                                        OpenGL.OpenGL.glTranslatef((float)((fs + ds) / 2.25), (float)((a + sa) / 2.25), (float)(-j - 0.5));
+                                        // Pulsing scale is phased by i and j so neighbouring items
+                                        // do not pulse in step.
+                                        double dssa = Math.Sin((Environment.TickCount + i * 200 + j * 300) / 432.0) / 500;
+                                        OpenGL.OpenGL.glScalef((float)(0.01 + dssa), (float)(0.01 + dssa), (float)(0.01 + dssa));
+                                        double az = Math.Sin((Environment.TickCount) / 432.0) * 30;
+                                        double sad = Math.Sin((Environment.TickCount) / 432.0) * 30;
+                                        OpenGL.OpenGL.glRotatef((float)(az), 1, 0, 0);
+                                        OpenGL.OpenGL.glRotatef((float)(sad), 0, 1, 0);
+                                        OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
+                                        switch (bs)
+                                        {
+                                            case (byte)(3):
+                                            {
+                                                OpenGL.OpenGL.glColor3f(1, 1, 0.2f);
+                                                FItems.Render((int)(0));
+                                                break;
+                                            }
+                                            case (byte)(4):
+                                            {
+                                                OpenGL.OpenGL.glColor3f(1, 0.2f, 0.2f);
+                                                FItems.Render((int)(1));
+                                                break;
+                                            }
+                                        }
+                                        OpenGL.OpenGL.glEnd();
+                                        OpenGL.OpenGL.glPopMatrix();
+                                        break;
+                                    }
+                                    default:
+                                    {
+                                        break;
+                                    }
+                                }
+                                break;
+                            }
+                            // Barrier tiles 1 and 2 are a raised block: inner face at 0.85 of the
+                            // radius plus side walls joining it to the surface.
+                            case (byte)(1):
+                            case (byte)(2):
+                            {
+                                double rr = 0.85;
+                                double fsa = fs * rr;
+                                double asd = a * rr;
+                                double sad = ds * rr;
+                                double sass = sa * rr;
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                double wr = Math.Abs(Math.Sin(Environment.TickCount / 800.0)) / 6;
+                                switch (bs)
+                                {
+                                    case (byte)(1):
+                                    {
+                                        OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), 0);
+                                        break;
+                                    }
+                                    case (byte)(2):
+                                    {
+                                        OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), (float)(dss / 2));
+                                        break;
+                                    }
+                                }
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                OpenGL.OpenGL.glNormal3f((float)(fsa), (float)(-asd), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j - 1));
+                                OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
+                                OpenGL.OpenGL.glNormal3f(0, 0, 1);
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                OpenGL.OpenGL.glNormal3f((float)(-sad), (float)(sass), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
+                                OpenGL.OpenGL.glEnd();
+                                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
+                                OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j - 1));
+                                OpenGL.OpenGL.glEnd();
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            OpenGL.OpenGL.glPopMatrix();
+        }
+        
+        public GameAreaClass()
+        {
+            InitFields();
+            FItems.Load(".\\models\\items.obj");
+            FEffectsBuff.Load(".\\models\\bang.obj");
+            NewGame(0);
+        }
+        
+        /// <summary>
+        /// ax is the player angle and ay a track position; returns 0 for empty or off-ramp, -1 past
+        /// the grid, 1 or 2 for a barrier hit, 3 for a bomb, 4 for a coin.
+        /// </summary>
+        public int CheckTrackPoint(double ax, double ay)
+        {
+            int Result = 0;
+
+            // Maps the angle to a section index, reversed so positive angles give low indices;
+            // e.g. SecCount 16, ax 0 gives 16-(0+8)=8.
+            int iex = SecCount - (PABCSystem.PABCSystem.Round(ax / Math.PI * SecCount) + SecCount / 2);
+            // Offset of 6 rows checks the row under the car, which is drawn ahead of the scroll
+            // origin.
+            int iey = PABCSystem.PABCSystem.Round(ay) + 6;
+            if (iex < 0 || iex > SecCount - 1)
+                Result = 0;
+            else if (iey > 255)
+                Result = -1;
+            else
+                switch (FTrack[iex, iey])
+                {
+                    case (byte)(0):
+                        break;
+                    case (byte)(1):
+                    {
+                        FGameEnd = true;
+                        Result = 1;
+                        break;
+                    }
+                    case (byte)(2):
+                    {
+                        FGameEnd = true;
+                        Result = 2;
+                        break;
+                    }
+                    case (byte)(4):
+                    {
+                        // A bomb costs 25 points but the score never drops below zero.
+                        if (FScore > 50)
+                            FScore -= 25;
+                        else
+                            FScore = 0;
+                        // Collected items are cleared so the same cell cannot score again on the
+                        // next tick.
+                        FTrack[iex, iey] = 0;
+                        BangEffect();
+                        Result = 3;
+                        break;
+                    }
+                    case (byte)(3):
+                    {
+                        FScore += 10;
+                        FTrack[iex, iey] = 0;
+                        Result = 4;
+                        break;
+                    }
+                }
+            return Result;
+        }
+        
+        public void BangEffect()
+        {
+            FEffects.Add(new GameEffect.GameEffectClass(0, FPlayer.PositionX, 0, 0, (PABCSystem.PABCSystem.Random(10) - 5) / 1000.0, 0.05, 0));
+        }
+        
+        public void Action()
+        {
+            // The grid has 256 rows and collisions look about 6 rows ahead, so the level ends at
+            // 250.
+            if (FPosition > 250)
+            {
+                FEndLevel = true;
+                FGameEnd = true;
+            }
+            FPlayer.Action(UseTurbo);
+            FPosition += 0.12;
+            // Two probes 0.4 apart catch items that a single check could skip at 0.12 units per
+            // tick.
+            CheckTrackPoint(FPlayer.PositionX, FPosition + 0.2);
+            CheckTrackPoint(FPlayer.PositionX, FPosition - 0.2);
+            // Iterating backwards lets finished effects be removed without skipping entries.
+            for (int s = FEffects.Count - 1; s >= 0; s--)
+                if (!FEffects[s].Action()) FEffects.RemoveAt(s);
+        }
+        
+        public void NewGame(int level)
+        {
+            FPosition = 0;
+            FPlayer.Clear();
+            FEffects.Clear();
+            FScore = 0;
+            FGameEnd = false;
+            FEndLevel = false;
+            // Sized SecCount*2 sections though only the first SecCount are used.
+            FTrack = PABCSystem.PABCSystem.CopyWithSize(FTrack, new byte[SecCount * 2, 256]);
+            // Seeding with the level number makes every level's track the same each time it is
+            // played.
+            Random r = new Random(level);
+            // lm keeps the first 20 rows free of barriers and then enforces at least 5 rows
+            // between barrier rows.
+            int lm = 20;
+            for (int j = 0; j <= 255; j++)
+            {
+                if (lm > 0) lm--;
+                for (int i = 0; i <= SecCount - 1; i++)
+                    switch (r.Next(80))
+                    {
+                        case (byte)(0):
+                        case (byte)(1):
+                        case (byte)(2):
+                        case (byte)(3):
+                        case (byte)(4):
+                        case (byte)(5):
+                        case (byte)(6):
+                        case (byte)(7):
+                        case (byte)(8):
+                        {
+                            FTrack[i, j] = 3;
+                            break;
+                        }
+                        case (byte)(9):
+                        {
+                            FTrack[i, j] = 4;
+                            break;
+                        }
+                        default:
+                        {
+                            break;
+                        }
+                    }
+                if (lm == 0 && r.Next(6) == 1)
+                {
+                    lm = 5;
+                    // A barrier covers one of four quarter-width lanes, each cell randomly type 1
+                    // or 2, overwriting any item there.
+                    int ik = r.Next(4) * (SecCount / 4);
+                    for (int i = 0; i <= SecCount / 4 - 1; i++)
+                        FTrack[i + ik, j] = (byte)(r.Next(2) + 1);
+                }
+            }
+        }
+        
+        public bool EndLevel
+        {
+            // Reading clears the flag, so a finished level is reported only once.
+            get { bool Result = FEndLevel; FEndLevel = false; return Result; }
+        }
+        public bool UseTurbo
+        {
+            get { return FUseTurbo; }
+            set { FUseTurbo = value; }
+        }
+        public bool GameEnd
+        {
+            get { return FGameEnd; }
+        }
+        public int Score
+        {
+            get { return FScore; }
+        }
+    }
+}

@@ -1,0 +1,136 @@
+using System;
+
+using OpenGL;
+
+using Gl3DObject;
+
+namespace GamePlayer
+{
+    /// <summary>
+    /// Player car that swings across the half-pipe; PositionX is an angle in radians around the
+    /// ramp, 0 at the bottom and ±PI/2 at the rims.
+    /// </summary>
+    public class GamePlayerClass
+    {
+        internal VertexBuffer FObject;
+        internal double FAngleY;
+        internal double FPositionX;
+        internal double FSpeedUpX;
+        internal double FSpeed;
+        internal int FVectorX;
+
+        public void InitState()
+        {
+            FObject = new VertexBuffer();
+            FAngleY = 90;
+            FPositionX = 0;
+            FSpeedUpX = 0;
+            FSpeed = 0.004;
+            FVectorX = 1;
+        }
+        
+        public GamePlayerClass()
+        {
+            InitState();
+            FObject.Load(".\\Models\\car.obj");
+        }
+        
+        public void Clear()
+        {
+            FPositionX = 0;
+            FAngleY = 0;
+            FSpeedUpX = 0;
+            FVectorX = 1;
+        }
+        
+        public void Action(bool turbo)
+        {
+            // FVectorX always pulls towards the bottom: +1 while left of centre, -1 once past the
+            // right rim, so the car oscillates like a pendulum.
+            FSpeedUpX += FVectorX * FSpeed;
+            FPositionX += FSpeedUpX;
+            double rr = 0;
+            // Beyond the rims cos would go negative and push the wrong way, so a fixed 0.006 pull
+            // is used there instead.
+            if (Math.Abs(FPositionX) > Math.PI / 2)
+                rr = 6.0/1000;
+            else
+                rr = Math.Cos(FPositionX) * 6.0/1000;
+            double mm;
+            // Speed is capped only on the ramp itself; turbo raises the cap from 0.09 to 0.14 rad
+            // per tick.
+            if (Math.Abs(FPositionX) <= Math.PI / 2)
+            {
+                mm = 0.09;
+                if (turbo) mm += 0.05;
+                if (FSpeedUpX > mm)
+                    FSpeedUpX -= 0.009;
+                else if (FSpeedUpX < -mm)
+                    FSpeedUpX += 0.009;
+            }
+            // Past a rim the pull is reversed and the extra rr is applied, bringing the car back
+            // onto the ramp.
+            if (FPositionX > Math.PI / 2)
+            {
+                FVectorX = -1;
+                FSpeedUpX -= rr;
+            }
+            else if (FPositionX < -Math.PI / 2)
+            {
+                FVectorX = 1;
+                FSpeedUpX += rr;
+            }
+            // Gives 0 when FVectorX is 1 and 180 when it is -1; FAngleY eases a tenth of the way
+            // per tick, so the car turns to face its direction over several frames.
+            int ag = 90 - 90 * FVectorX;
+            FAngleY += (ag - FAngleY) / 10;
+        }
+        
+        public void Draw()
+        {
+            OpenGL.OpenGL.glPushMatrix();
+            double nn = FPositionX;
+            // Clamped so the car stays on the ramp edge while its angle is beyond the rim.
+            if (nn > Math.PI / 2) nn = Math.PI / 2;
+            else if (nn < -Math.PI / 2) nn = -Math.PI / 2;
+            double vv = Math.Sin(nn) * 0.95;
+            double lk = -Math.Cos(nn) * 0.95;
+            OpenGL.OpenGL.glTranslatef((float)(vv), (float)(lk), 0);
+            // Lifts the car above the rim by the excess over 1 rad, e.g. PositionX 1.3 lifts it by
+            // 0.3.
+            if (Math.Abs(FPositionX) > 1)
+                OpenGL.OpenGL.glTranslatef(0, (float)(Math.Abs(FPositionX) - 1), 0);
+            OpenGL.OpenGL.glRotatef((float)(nn * 180 / Math.PI), 0, 0, 1);
+            OpenGL.OpenGL.glTranslatef(0, 0, -3);
+            OpenGL.OpenGL.glScalef((float)(0.05), (float)(0.05), (float)(0.05));
+            OpenGL.OpenGL.glRotatef((float)(FAngleY), 0, 1, 0);
+            OpenGL.OpenGL.glRotate(2, 0, 0, 1);
+
+            OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
+            OpenGL.OpenGL.glColor4f(0, 0, 0, 1);
+            FObject.Render((int)(2));
+            OpenGL.OpenGL.glColor4f((float)(0), (float)(0.2), (float)(0.6), 1);
+            FObject.Render((int)(1));
+            OpenGL.OpenGL.glColor4f(1, 1, 1, 1);
+            FObject.Render((int)(3));
+            OpenGL.OpenGL.glEnd();
+            // Part 0 is drawn in its own matrix so its spin from TickCount does not affect the
+            // body parts.
+            OpenGL.OpenGL.glPushMatrix();
+            OpenGL.OpenGL.glRotatef((float)(Environment.TickCount * 10), 0, 0, 1);
+            OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
+            OpenGL.OpenGL.glColor4f((float)(1), (float)(1), (float)(1), 1);
+            FObject.Render((int)(0));
+            OpenGL.OpenGL.glEnd();
+            OpenGL.OpenGL.glPopMatrix();
+
+            OpenGL.OpenGL.glPopMatrix();
+        }
+        
+        public double PositionX
+        {
+            get { return FPositionX; }
+            set { FPositionX = value; }
+        }
+    }
+}
