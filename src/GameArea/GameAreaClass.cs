@@ -208,6 +208,29 @@ namespace GameArea
             OpenGL.OpenGL.glPopMatrix();
         }
         
+        public void Draw()
+        {
+            DrawRamp();
+            FPlayer.Draw();
+            foreach (GameEffect.GameEffectClass e in FEffects.ToArray())
+            {
+                OpenGL.OpenGL.glPushMatrix();
+                OpenGL.OpenGL.glTranslatef((float)(e.X), (float)(e.Y), (float)(e.Z));
+                OpenGL.OpenGL.glScalef(0.01f, 0.01f, 0.01f);
+                OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
+                OpenGL.OpenGL.glColor3f(1, 0.5f, 0);
+                FEffectsBuff.Render();
+                OpenGL.OpenGL.glEnd();
+                OpenGL.OpenGL.glPopMatrix();
+            }
+            OpenGL.OpenGL.glPushMatrix();
+            OpenGL.OpenGL.glTranslatef(0, 0.6f, -3);
+            OpenGL.OpenGL.glScalef(0.4f, 0.4f, 0.4f);
+            OpenGL.OpenGL.glColor3f(1, 1, 1);
+            FNumbers.Draw(FScore);
+            OpenGL.OpenGL.glPopMatrix();
+        }
+        
         public GameAreaClass()
         {
             InitFields();

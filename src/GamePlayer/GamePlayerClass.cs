@@ -32,7 +32,7 @@ namespace GamePlayer
         public GamePlayerClass()
         {
             InitState();
-            FObject.Load(".\\Models\\car.obj");
+            FObject.Load(".\\models\\car.obj");
         }
         
         public void Clear()

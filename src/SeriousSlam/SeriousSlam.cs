@@ -997,6 +997,28 @@ namespace GameMenu
 		public void Action()
 		{
 		}
+		/// <summary>
+		/// Start is drawn left and exit right, as MouseMove picks them; the active one is brighter.
+		/// </summary>
+		public void Draw()
+		{
+			for (int i=0; i<FMenuObjects.Count;i++)
+			{
+				OpenGL.OpenGL.glPushMatrix();
+				OpenGL.OpenGL.glTranslatef(i*2-1,0.3f,0);
+				if (i==FActiveMenuIndex) OpenGL.OpenGL.glColor3f(1,1,0.4f); else OpenGL.OpenGL.glColor3f(0.3f,0.3f,0.3f);
+				OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
+				FMenuObjects[i].Render();
+				OpenGL.OpenGL.glEnd();
+				OpenGL.OpenGL.glPopMatrix();
+			}
+			OpenGL.OpenGL.glPushMatrix();
+			OpenGL.OpenGL.glTranslatef(0,-0.6f,0);
+			OpenGL.OpenGL.glScalef(0.4f,0.4f,0.4f);
+			OpenGL.OpenGL.glColor3f(1,1,1);
+			FNumbers.Draw(FScore);
+			OpenGL.OpenGL.glPopMatrix();
+		}
 	} //end of class GameMenuClass
 } //end of namespace GameMenu 
 
