@@ -140,9 +140,9 @@ namespace AppForm
 					case TGameState.gsMenu:
 					{
 						FMenu.Action();
-						// Menu zooms back in by 0.5 per tick and snaps to 1 when close.
+						// Menu zooms back in by 0.5 per tick and snaps to 1 when close or past it.
 						if (FMenuScale > 1) FMenuScale -= 0.5;
-						if (Math.Abs(FMenuScale - 1) < 0.1) FMenuScale = 1;
+						if (FMenuScale < 1.1) FMenuScale = 1;
 						break;
 					}
 					// gsExit shares the zoom-out so the menu animates away before closing.
@@ -156,11 +156,11 @@ namespace AppForm
 								FGameState = TGameState.gsMenu;
 							}
 						}
-						// Grows by 10% per tick and snaps to 5, so the exact comparison with 5
-						// below can become true.
+						// Grows by 10% per tick and snaps to 5 when close or past it, so the exact
+						// comparison with 5 below can become true. Close is handed to the form's own thread.
 						if (FMenuScale < 5) FMenuScale += FMenuScale / 10;
-						if (Math.Abs(FMenuScale - 5) < 0.1) FMenuScale = 5;
-						if (FGameState == TGameState.gsExit && FMenuScale == 5) we.Close();
+						if (FMenuScale > 4.9) FMenuScale = 5;
+						if (FGameState == TGameState.gsExit && FMenuScale == 5) we.BeginInvoke(new Action(we.Close));
 						break;
 					}
 				}
