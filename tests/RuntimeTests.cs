@@ -39,11 +39,12 @@ namespace SeriousSlamTests
 		public void TheConsoleReadsEachKindOfValueAndReadlnSkipsTheRestOfTheLine()
 		{
 			IOSystem io = PABCSystem.PABCSystem.CurrentIOSystem;
-			int i = 0; double d = 0; ushort w = 0; bool b = false; string s = null; char c = ' ';
-			WithConsole("  42 3.5\n\t65535 TRUE rest of line\nabc\r\nx", Console.Out, () =>
+			int i = 0; double d = 0; float f = 0; ushort w = 0; bool b = false; string s = null, last = null; char c = ' ';
+			WithConsole("  42 3.5 0.25\n\t65535 TRUE rest of line\nabc\r\nx", Console.Out, () =>
 			{
 				io.Read(ref i);
 				io.Read(ref d);
+				io.Read(ref f);
 				io.Read(ref w);
 				io.Read(ref b);
 				io.readln();
@@ -53,10 +54,15 @@ namespace SeriousSlamTests
 			});
 			Assert.Equal(42, i);
 			Assert.Equal(3.5, d);
+			Assert.Equal(0.25f, f);
 			Assert.Equal(65535, w);
 			Assert.True(b);
 			Assert.Equal("abc", s);
 			Assert.Equal('x', c);
+			// Input that ends with no line end ends a string read and a readln.
+			Thread reader = new Thread(() => { io.Read(ref last); io.readln(); }) { IsBackground = true };
+			WithConsole("yz", Console.Out, () => { reader.Start(); Assert.True(reader.Join(5000)); });
+			Assert.Equal("yz", last);
 		}
 
 		[Fact]

@@ -61,8 +61,8 @@ namespace PABCSystem
 			x=PABCSystem.CurrentIOSystem.read_symbol();
 		}
 		/// <summary>
-		/// Reading stops at '\r', which is consumed but not stored. A following '\n' stays in the
-		/// input for the next read.
+		/// Reading stops at '\r', which is consumed but not stored, or at the end of input. A
+		/// following '\n' stays in the input for the next read.
 		/// </summary>
 		public virtual void Read(ref string x)
 		{
@@ -70,7 +70,7 @@ namespace PABCSystem
 			char c = read_symbol();
 			while (true)
 			{
-				if (c=='\r') break;
+				if (c=='\r' || c=='\uffff') break;
 				sb.Append(c);
 				c = read_symbol();
 			}
@@ -106,7 +106,7 @@ namespace PABCSystem
 		}
 		public virtual void Read(ref float x)
 		{
-			x=Convert.ToSingle(o.r.read_lexem());
+			x=Convert.ToSingle(o.r.read_lexem(),o.r.nfi);
 		}
 		/// <summary>
 		/// The match is case-insensitive. Anything other than "true" or "false" throws
@@ -120,11 +120,12 @@ namespace PABCSystem
 			else throw new System.FormatException("Входная строка имела неверный формат");
 		}
 		/// <summary>
-		/// Discards input up to and including the next '\n'.
+		/// Discards input up to and including the next '\n', or to the end of input.
 		/// </summary>
 		public virtual void readln()
 		{
-			while (PABCSystem.CurrentIOSystem.read_symbol()!='\n');
+			char c;
+			while ((c=PABCSystem.CurrentIOSystem.read_symbol())!='\n' && c!='\uffff');
 		}
 		public virtual void write(object obj)
 		{
@@ -773,6 +774,7 @@ namespace Gl3DObject
 		public void Load(Stream S)
 		{
 			FVertexs.Clear();
+			FGroups.Clear();
 			System.Collections.Generic.List<Vertex3d> vertexes=new System.Collections.Generic.List<Vertex3d>();
 			System.Collections.Generic.List<Vertex3d> vertexes_normals=new System.Collections.Generic.List<Vertex3d>();
 			using(StreamReader sr=new StreamReader(S,Encoding.ASCII))
@@ -1043,6 +1045,7 @@ namespace GameEffect
 		public  GameEffectClass(int i,double _x,double _y,double _z,double _ax,double _ay,double _az)
 		{
 			InitEffect();
+			fitem=i;
 			PositionX=_x;
 			PositionY=_y;
 			PositionZ=_z;
