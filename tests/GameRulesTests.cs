@@ -100,6 +100,7 @@ namespace SeriousSlamTests
 			GameAreaClass area = new GameAreaClass();
 			area.NewGame(3);
 			byte[,] first = (byte[,])area.FTrack.Clone();
+			area.NewGame(4);
 			area.NewGame(3);
 			Assert.Equal(first, area.FTrack);
 		}

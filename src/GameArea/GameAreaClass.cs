@@ -173,6 +173,7 @@ namespace GameArea
                                         break;
                                     }
                                 }
+                                OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glNormal3f((float)(fsa), (float)(-asd), 0);
                                 OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
@@ -185,6 +186,7 @@ namespace GameArea
                                 OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
                                 OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
                                 OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glNormal3f((float)(-sad), (float)(sass), 0);
                                 OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
@@ -332,8 +334,10 @@ namespace GameArea
             FScore = 0;
             FGameEnd = false;
             FEndLevel = false;
-            // Sized SecCount*2 sections though only the first SecCount are used.
+            // Sized SecCount*2 sections though only the first SecCount are used. Emptied so that no
+            // earlier level's items remain.
             FTrack = PABCSystem.PABCSystem.CopyWithSize(FTrack, new byte[SecCount * 2, 256]);
+            Array.Clear(FTrack, 0, FTrack.Length);
             // Seeding with the level number makes every level's track the same each time it is
             // played.
             Random r = new Random(level);
