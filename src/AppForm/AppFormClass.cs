@@ -46,8 +46,7 @@ namespace AppForm
 		
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			AppFormClass w = this;
-			w.Draw();
+			Draw();
 		}
 		
 		protected override void OnMouseDown(MouseEventArgs e)
@@ -126,7 +125,6 @@ namespace AppForm
 		/// </summary>
 		protected internal void GameThread()
 		{
-			AppFormClass we = this;
 			while (true)
 			{
 				if (!FGameLoop)
@@ -160,11 +158,11 @@ namespace AppForm
 						// comparison with 5 below can become true. Close is handed to the form's own thread.
 						if (FMenuScale < 5) FMenuScale += FMenuScale / 10;
 						if (FMenuScale > 4.9) FMenuScale = 5;
-						if (FGameState == TGameState.gsExit && FMenuScale == 5) we.BeginInvoke(new Action(we.Close));
+						if (FGameState == TGameState.gsExit && FMenuScale == 5) BeginInvoke(new Action(Close));
 						break;
 					}
 				}
-				we.Invalidate();
+				Invalidate();
 				Thread.Sleep(34);
 			}
 		}

@@ -44,9 +44,6 @@ namespace GameArea
 
             OpenGL.OpenGL.glPushMatrix();
             double fs, ds;
-            // This value is overwritten on the first loop pass; fs is reused as the cosine of the
-            // section's start angle.
-            fs = Math.PI / SecCount;
             // mk is the first track row shown; only the fractional part of FPosition scrolls the
             // geometry, so rows shift by whole steps.
             int mk = (int)Math.Truncate(FPosition);

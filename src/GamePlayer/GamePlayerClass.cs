@@ -49,7 +49,7 @@ namespace GamePlayer
             // right rim, so the car oscillates like a pendulum.
             FSpeedUpX += FVectorX * FSpeed;
             FPositionX += FSpeedUpX;
-            double rr = 0;
+            double rr;
             // Beyond the rims cos would go negative and push the wrong way, so a fixed 0.006 pull
             // is used there instead.
             if (Math.Abs(FPositionX) > Math.PI / 2)

@@ -156,9 +156,7 @@ namespace PABCSystem
 		public override string ToString()
 		{
 		
-			string res="";
-			res="file";
-			return res;
+			return "file";
 		}
 	} //end of class BinaryFile
 	
@@ -331,9 +329,8 @@ namespace PABCSystem
 		/// </summary>
 		public void Clip()
 		{
-			TypedSet t_ss = this;
 			if (this.len > 0)
-				t_ss.Clip(this.len);
+				Clip(this.len);
 			else
 			{
 				Hashtable ht = new Hashtable();
@@ -341,7 +338,7 @@ namespace PABCSystem
 				foreach(object elem in this.Elements.Keys)
 				{
 					obj = elem;
-					if (t_ss.IsInDiapason(obj))
+					if (IsInDiapason(obj))
 					{
 						if (this.low_bound!=null)
 						{
@@ -359,9 +356,8 @@ namespace PABCSystem
 		{
 			// The copy is clipped to this set's own len or bounds, so the result can hold fewer
 			// elements than s.
-			TypedSet t_ss = this;
 			Elements = s.Elements.Clone() as Hashtable;
-			t_ss.Clip();
+			Clip();
 		}
 		public  TypedSet(TypedSet initValue)
 		{
@@ -832,12 +828,11 @@ namespace Gl3DObject
 			}
 		public void Load(string FileName)
 		{
-			VertexBuffer t_vertexbuffer = this;
 			// FileMode.Open throws if the file does not exist. The stream is closed when Load
 			// returns or throws.
 			using(FileStream fs=new FileStream(FileName,FileMode.Open))
 			{
-				t_vertexbuffer.Load(fs);
+				Load(fs);
 			}
 		}
 		public  VertexBuffer(string FileName)
@@ -884,18 +879,15 @@ namespace Gl3DObject
 		/// </summary>
 		public void AddVertex(Vertex3d v)
 		{
-			VertexBuffer t_vertexbuffer = this;
-			t_vertexbuffer.InsertVertex(FVertexs.Count,v);
+			InsertVertex(FVertexs.Count,v);
 		}
 		public void AddVertex(double x,double y,double z)
 		{
-			VertexBuffer t_vertexbuffer = this;
-			t_vertexbuffer.InsertVertex(FVertexs.Count,new Vertex3d(x,y,z));
+			InsertVertex(FVertexs.Count,new Vertex3d(x,y,z));
 		}
 		public void InsertVertex(int index,double x,double y,double z)
 		{
-			VertexBuffer t_vertexbuffer = this;
-			t_vertexbuffer.InsertVertex(index,new Vertex3d(x,y,z));
+			InsertVertex(index,new Vertex3d(x,y,z));
 		}
 	} //end of class VertexBuffer
 } //end of namespace Gl3DObject 
