@@ -95,14 +95,14 @@ namespace AppForm
 				}
 				case TGameState.gsGame:
 				{
-					switch ((int)(e.Button))
+					switch (e.Button)
 					{
-						case (int)(MouseButtons.Left):
+						case MouseButtons.Left:
 						{
 							FArea.UseTurbo = false;
 							break;
 						}
-						case (int)(MouseButtons.Right):
+						case MouseButtons.Right:
 						{
 							FGameState = TGameState.gsMenu;
 							break;

@@ -74,37 +74,37 @@ namespace GameArea
                         byte bs = FTrack[i, j + mk];
                         switch (bs)
                         {
-                            case (byte)(0):
+                            case 0:
                             {
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
                                 OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
                                 OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
                                 OpenGL.OpenGL.glEnd();
                                 break;
                             }
                             // Items 3 and 4 sit on a normal floor tile, so the floor is drawn
                             // before the item.
-                            case (byte)(3):
-                            case (byte)(4):
+                            case 3:
+                            case 4:
                             {
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
                                 OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
                                 OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
                                 OpenGL.OpenGL.glEnd();
                                 switch (bs)
                                 {
-                                    case (byte)(3):
-                                    case (byte)(4):
+                                    case 3:
+                                    case 4:
                                     {
                                         OpenGL.OpenGL.glPushMatrix();
                                         // Dividing by 2.25 rather than 2 pulls the item inward
@@ -121,16 +121,16 @@ namespace GameArea
                                         OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
                                         switch (bs)
                                         {
-                                            case (byte)(3):
+                                            case 3:
                                             {
                                                 OpenGL.OpenGL.glColor3f(1, 1, 0.2f);
-                                                FItems.Render((int)(0));
+                                                FItems.Render(0);
                                                 break;
                                             }
-                                            case (byte)(4):
+                                            case 4:
                                             {
                                                 OpenGL.OpenGL.glColor3f(1, 0.2f, 0.2f);
-                                                FItems.Render((int)(1));
+                                                FItems.Render(1);
                                                 break;
                                             }
                                         }
@@ -147,8 +147,8 @@ namespace GameArea
                             }
                             // Barrier tiles 1 and 2 are a raised block: inner face at 0.85 of the
                             // radius plus side walls joining it to the surface.
-                            case (byte)(1):
-                            case (byte)(2):
+                            case 1:
+                            case 2:
                             {
                                 double rr = 0.85;
                                 double fsa = fs * rr;
@@ -159,12 +159,12 @@ namespace GameArea
                                 double wr = Math.Abs(Math.Sin(Environment.TickCount / 800.0)) / 6;
                                 switch (bs)
                                 {
-                                    case (byte)(1):
+                                    case 1:
                                     {
                                         OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), 0);
                                         break;
                                     }
-                                    case (byte)(2):
+                                    case 2:
                                     {
                                         OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), (float)(dss / 2));
                                         break;
@@ -173,30 +173,30 @@ namespace GameArea
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glNormal3f((float)(fsa), (float)(-asd), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j - 1);
                                 OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j - 1));
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
                                 OpenGL.OpenGL.glNormal3f(0, 0, 1);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glNormal3f((float)(-sad), (float)(sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), (float)(-j - 1));
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
                                 OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j));
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), (float)(-j - 1));
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), (float)(-j - 1));
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j - 1);
                                 OpenGL.OpenGL.glEnd();
                                 break;
                             }
@@ -259,21 +259,21 @@ namespace GameArea
             else
                 switch (FTrack[iex, iey])
                 {
-                    case (byte)(0):
+                    case 0:
                         break;
-                    case (byte)(1):
+                    case 1:
                     {
                         FGameEnd = true;
                         Result = 1;
                         break;
                     }
-                    case (byte)(2):
+                    case 2:
                     {
                         FGameEnd = true;
                         Result = 2;
                         break;
                     }
-                    case (byte)(4):
+                    case 4:
                     {
                         // A bomb costs 25 points but the score never drops below zero.
                         if (FScore > 50)
@@ -287,7 +287,7 @@ namespace GameArea
                         Result = 3;
                         break;
                     }
-                    case (byte)(3):
+                    case 3:
                     {
                         FScore += 10;
                         FTrack[iex, iey] = 0;
@@ -347,20 +347,20 @@ namespace GameArea
                 for (int i = 0; i <= SecCount - 1; i++)
                     switch (r.Next(80))
                     {
-                        case (byte)(0):
-                        case (byte)(1):
-                        case (byte)(2):
-                        case (byte)(3):
-                        case (byte)(4):
-                        case (byte)(5):
-                        case (byte)(6):
-                        case (byte)(7):
-                        case (byte)(8):
+                        case 0:
+                        case 1:
+                        case 2:
+                        case 3:
+                        case 4:
+                        case 5:
+                        case 6:
+                        case 7:
+                        case 8:
                         {
                             FTrack[i, j] = 3;
                             break;
                         }
-                        case (byte)(9):
+                        case 9:
                         {
                             FTrack[i, j] = 4;
                             break;

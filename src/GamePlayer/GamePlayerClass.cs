@@ -102,25 +102,25 @@ namespace GamePlayer
                 OpenGL.OpenGL.glTranslatef(0, (float)(Math.Abs(FPositionX) - 1), 0);
             OpenGL.OpenGL.glRotatef((float)(nn * 180 / Math.PI), 0, 0, 1);
             OpenGL.OpenGL.glTranslatef(0, 0, -3);
-            OpenGL.OpenGL.glScalef((float)(0.05), (float)(0.05), (float)(0.05));
+            OpenGL.OpenGL.glScalef(0.05f, 0.05f, 0.05f);
             OpenGL.OpenGL.glRotatef((float)(FAngleY), 0, 1, 0);
             OpenGL.OpenGL.glRotate(2, 0, 0, 1);
 
             OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
             OpenGL.OpenGL.glColor4f(0, 0, 0, 1);
-            FObject.Render((int)(2));
-            OpenGL.OpenGL.glColor4f((float)(0), (float)(0.2), (float)(0.6), 1);
-            FObject.Render((int)(1));
+            FObject.Render(2);
+            OpenGL.OpenGL.glColor4f(0, 0.2f, 0.6f, 1);
+            FObject.Render(1);
             OpenGL.OpenGL.glColor4f(1, 1, 1, 1);
-            FObject.Render((int)(3));
+            FObject.Render(3);
             OpenGL.OpenGL.glEnd();
             // Part 0 is drawn in its own matrix so its spin from TickCount does not affect the
             // body parts.
             OpenGL.OpenGL.glPushMatrix();
-            OpenGL.OpenGL.glRotatef((float)(Environment.TickCount * 10), 0, 0, 1);
+            OpenGL.OpenGL.glRotatef(Environment.TickCount * 10, 0, 0, 1);
             OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
-            OpenGL.OpenGL.glColor4f((float)(1), (float)(1), (float)(1), 1);
-            FObject.Render((int)(0));
+            OpenGL.OpenGL.glColor4f(1, 1, 1, 1);
+            FObject.Render(0);
             OpenGL.OpenGL.glEnd();
             OpenGL.OpenGL.glPopMatrix();
 

@@ -932,7 +932,7 @@ namespace NumbersRender
 				OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
 				// Each character is parsed as a digit and used as a group index, so numbers.obj
 				// must hold its digit groups in order 0 to 9.
-				FNumbers.Render(PABCSystem.PABCSystem.StrToInt(string.Concat("",s[i-1])));
+				FNumbers.Render(PABCSystem.PABCSystem.StrToInt(s[i-1].ToString()));
 				OpenGL.OpenGL.glEnd();
 				OpenGL.OpenGL.glPopMatrix();
 				OpenGL.OpenGL.glTranslatef(0,0,-16);
