@@ -40,50 +40,50 @@ namespace GameArea
 
         protected internal void DrawRamp()
         {
-            double a;
+            double startY;
 
             OpenGL.OpenGL.glPushMatrix();
-            double fs, ds;
-            // mk is the first track row shown; only the fractional part of FPosition scrolls the
-            // geometry, so rows shift by whole steps.
-            int mk = (int)Math.Truncate(FPosition);
+            double startX, endX;
+            // firstRow is the first track row shown; only the fractional part of FPosition scrolls
+            // the geometry, so rows shift by whole steps.
+            int firstRow = (int)Math.Truncate(FPosition);
             OpenGL.OpenGL.glScalef(1, 1, 0.5f);
-            OpenGL.OpenGL.glTranslatef(0, 0, (float)(FPosition - mk));
+            OpenGL.OpenGL.glTranslatef(0, 0, (float)(FPosition - firstRow));
             // Each of the SecCount sections spans PI/SecCount of a half circle from angle 0 to PI,
             // drawn as x=cos, y=-sin.
             for (int i = 0; i <= SecCount - 1; i++)
             {
-                fs = Math.Cos(Math.PI / SecCount * i);
-                a = -Math.Sin(Math.PI / SecCount * i);
-                ds = Math.Cos(Math.PI / SecCount * (i + 1));
-                double sa = -Math.Sin(Math.PI / SecCount * (i + 1));
+                startX = Math.Cos(Math.PI / SecCount * i);
+                startY = -Math.Sin(Math.PI / SecCount * i);
+                endX = Math.Cos(Math.PI / SecCount * (i + 1));
+                double endY = -Math.Sin(Math.PI / SecCount * (i + 1));
                 for (int j = 0; j <= 59; j++)
                 {
-                    double dss;
-                    // Checkerboard shade: alternates with j, flips with the parity of mk so the
-                    // pattern stays fixed to the track while scrolling, and odd sections are 0.1
-                    // darker.
-                    if (mk % 2 != 0)
-                        dss = j % 2 * 0.5 + 0.5 - i % 2 * 0.1;
+                    double shade;
+                    // Checkerboard shade: alternates with j, flips with the parity of firstRow so
+                    // the pattern stays fixed to the track while scrolling, and odd sections are
+                    // 0.1 darker.
+                    if (firstRow % 2 != 0)
+                        shade = j % 2 * 0.5 + 0.5 - i % 2 * 0.1;
                     else
-                        dss = ((j + 1) % 2) * 0.5 + 0.5 - i % 2 * 0.1;
+                        shade = ((j + 1) % 2) * 0.5 + 0.5 - i % 2 * 0.1;
                     // Rows past the 256-row grid are skipped, so the far end of the track simply
                     // stops.
-                    if (j + mk < 256)
+                    if (j + firstRow < 256)
                     {
-                        byte bs = FTrack[i, j + mk];
-                        switch (bs)
+                        byte tile = FTrack[i, j + firstRow];
+                        switch (tile)
                         {
                             case 0:
                             {
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
-                                OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
-                                OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
+                                OpenGL.OpenGL.glColor3f((float)(shade / 2), (float)(shade), 0);
+                                OpenGL.OpenGL.glNormal3f((float)(startX), (float)(-startY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j - 1);
+                                OpenGL.OpenGL.glNormal3f((float)(endX), (float)(-endY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j);
                                 OpenGL.OpenGL.glEnd();
                                 break;
                             }
@@ -93,15 +93,15 @@ namespace GameArea
                             case 4:
                             {
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss), 0);
-                                OpenGL.OpenGL.glNormal3f((float)(fs), (float)(-a), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
-                                OpenGL.OpenGL.glNormal3f((float)(ds), (float)(-sa), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
+                                OpenGL.OpenGL.glColor3f((float)(shade / 2), (float)(shade), 0);
+                                OpenGL.OpenGL.glNormal3f((float)(startX), (float)(-startY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j - 1);
+                                OpenGL.OpenGL.glNormal3f((float)(endX), (float)(-endY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j);
                                 OpenGL.OpenGL.glEnd();
-                                switch (bs)
+                                switch (tile)
                                 {
                                     case 3:
                                     case 4:
@@ -109,17 +109,17 @@ namespace GameArea
                                         OpenGL.OpenGL.glPushMatrix();
                                         // Dividing by 2.25 rather than 2 pulls the item inward
                                         // from the surface towards the ramp's centre.
-                                        OpenGL.OpenGL.glTranslatef((float)((fs + ds) / 2.25), (float)((a + sa) / 2.25), (float)(-j - 0.5));
+                                        OpenGL.OpenGL.glTranslatef((float)((startX + endX) / 2.25), (float)((startY + endY) / 2.25), (float)(-j - 0.5));
                                         // Pulsing scale is phased by i and j so neighbouring items
                                         // do not pulse in step.
-                                        double dssa = Math.Sin((Environment.TickCount + i * 200 + j * 300) / 432.0) / 500;
-                                        OpenGL.OpenGL.glScalef((float)(0.01 + dssa), (float)(0.01 + dssa), (float)(0.01 + dssa));
-                                        double az = Math.Sin((Environment.TickCount) / 432.0) * 30;
-                                        double sad = Math.Sin((Environment.TickCount) / 432.0) * 30;
-                                        OpenGL.OpenGL.glRotatef((float)(az), 1, 0, 0);
-                                        OpenGL.OpenGL.glRotatef((float)(sad), 0, 1, 0);
+                                        double pulse = Math.Sin((Environment.TickCount + i * 200 + j * 300) / 432.0) / 500;
+                                        OpenGL.OpenGL.glScalef((float)(0.01 + pulse), (float)(0.01 + pulse), (float)(0.01 + pulse));
+                                        double tiltX = Math.Sin((Environment.TickCount) / 432.0) * 30;
+                                        double tiltY = Math.Sin((Environment.TickCount) / 432.0) * 30;
+                                        OpenGL.OpenGL.glRotatef((float)(tiltX), 1, 0, 0);
+                                        OpenGL.OpenGL.glRotatef((float)(tiltY), 0, 1, 0);
                                         OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
-                                        switch (bs)
+                                        switch (tile)
                                         {
                                             case 3:
                                             {
@@ -150,53 +150,53 @@ namespace GameArea
                             case 1:
                             case 2:
                             {
-                                double rr = 0.85;
-                                double fsa = fs * rr;
-                                double asd = a * rr;
-                                double sad = ds * rr;
-                                double sass = sa * rr;
+                                double innerRadius = 0.85;
+                                double innerStartX = startX * innerRadius;
+                                double innerStartY = startY * innerRadius;
+                                double innerEndX = endX * innerRadius;
+                                double innerEndY = endY * innerRadius;
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                double wr = Math.Abs(Math.Sin(Environment.TickCount / 800.0)) / 6;
-                                switch (bs)
+                                double glow = Math.Abs(Math.Sin(Environment.TickCount / 800.0)) / 6;
+                                switch (tile)
                                 {
                                     case 1:
                                     {
-                                        OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), 0);
+                                        OpenGL.OpenGL.glColor3f((float)(shade / 2), (float)(shade * glow), 0);
                                         break;
                                     }
                                     case 2:
                                     {
-                                        OpenGL.OpenGL.glColor3f((float)(dss / 2), (float)(dss * wr), (float)(dss / 2));
+                                        OpenGL.OpenGL.glColor3f((float)(shade / 2), (float)(shade * glow), (float)(shade / 2));
                                         break;
                                     }
                                 }
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                OpenGL.OpenGL.glNormal3f((float)(fsa), (float)(-asd), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j - 1);
-                                OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j - 1);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
+                                OpenGL.OpenGL.glNormal3f((float)(innerStartX), (float)(-innerStartY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(innerStartX), (float)(innerStartY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(innerStartX), (float)(innerStartY), -j - 1);
+                                OpenGL.OpenGL.glNormal3f((float)(innerEndX), (float)(-innerEndY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(innerEndX), (float)(innerEndY), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(innerEndX), (float)(innerEndY), -j);
                                 OpenGL.OpenGL.glNormal3f(0, 0, 1);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(innerStartX), (float)(innerStartY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(innerEndX), (float)(innerEndY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j);
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                OpenGL.OpenGL.glNormal3f((float)(-sad), (float)(sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(sad), (float)(sass), -j - 1);
-                                OpenGL.OpenGL.glVertex3f((float)(ds), (float)(sa), -j - 1);
+                                OpenGL.OpenGL.glNormal3f((float)(-innerEndX), (float)(innerEndY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(innerEndX), (float)(innerEndY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(innerEndX), (float)(innerEndY), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(endX), (float)(endY), -j - 1);
                                 OpenGL.OpenGL.glEnd();
                                 OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_QUADS);
-                                OpenGL.OpenGL.glNormal3f((float)(sad), (float)(-sass), 0);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j);
-                                OpenGL.OpenGL.glVertex3f((float)(fs), (float)(a), -j - 1);
-                                OpenGL.OpenGL.glVertex3f((float)(fsa), (float)(asd), -j - 1);
+                                OpenGL.OpenGL.glNormal3f((float)(innerEndX), (float)(-innerEndY), 0);
+                                OpenGL.OpenGL.glVertex3f((float)(innerStartX), (float)(innerStartY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j);
+                                OpenGL.OpenGL.glVertex3f((float)(startX), (float)(startY), -j - 1);
+                                OpenGL.OpenGL.glVertex3f((float)(innerStartX), (float)(innerStartY), -j - 1);
                                 OpenGL.OpenGL.glEnd();
                                 break;
                             }
@@ -248,16 +248,16 @@ namespace GameArea
 
             // Maps the angle to a section index, reversed so positive angles give low indices;
             // e.g. SecCount 16, ax 0 gives 16-(0+8)=8.
-            int iex = SecCount - (PABCSystem.PABCSystem.Round(ax / Math.PI * SecCount) + SecCount / 2);
+            int section = SecCount - (PABCSystem.PABCSystem.Round(ax / Math.PI * SecCount) + SecCount / 2);
             // Offset of 6 rows checks the row under the car, which is drawn ahead of the scroll
             // origin.
-            int iey = PABCSystem.PABCSystem.Round(ay) + 6;
-            if (iex < 0 || iex > SecCount - 1)
+            int row = PABCSystem.PABCSystem.Round(ay) + 6;
+            if (section < 0 || section > SecCount - 1)
                 Result = 0;
-            else if (iey > 255)
+            else if (row > 255)
                 Result = -1;
             else
-                switch (FTrack[iex, iey])
+                switch (FTrack[section, row])
                 {
                     case 0:
                         break;
@@ -282,7 +282,7 @@ namespace GameArea
                             FScore = 0;
                         // Collected items are cleared so the same cell cannot score again on the
                         // next tick.
-                        FTrack[iex, iey] = 0;
+                        FTrack[section, row] = 0;
                         BangEffect();
                         Result = 3;
                         break;
@@ -290,7 +290,7 @@ namespace GameArea
                     case 3:
                     {
                         FScore += 10;
-                        FTrack[iex, iey] = 0;
+                        FTrack[section, row] = 0;
                         Result = 4;
                         break;
                     }
@@ -338,12 +338,12 @@ namespace GameArea
             // Seeding with the level number makes every level's track the same each time it is
             // played.
             Random r = new Random(level);
-            // lm keeps the first 20 rows free of barriers and then enforces at least 5 rows
-            // between barrier rows.
-            int lm = 20;
+            // rowsBeforeBarrier keeps the first 20 rows free of barriers and then enforces at least
+            // 5 rows between barrier rows.
+            int rowsBeforeBarrier = 20;
             for (int j = 0; j <= 255; j++)
             {
-                if (lm > 0) lm--;
+                if (rowsBeforeBarrier > 0) rowsBeforeBarrier--;
                 for (int i = 0; i <= SecCount - 1; i++)
                     switch (r.Next(80))
                     {
@@ -370,14 +370,14 @@ namespace GameArea
                             break;
                         }
                     }
-                if (lm == 0 && r.Next(6) == 1)
+                if (rowsBeforeBarrier == 0 && r.Next(6) == 1)
                 {
-                    lm = 5;
+                    rowsBeforeBarrier = 5;
                     // A barrier covers one of four quarter-width lanes, each cell randomly type 1
                     // or 2, overwriting any item there.
-                    int ik = r.Next(4) * (SecCount / 4);
+                    int laneStart = r.Next(4) * (SecCount / 4);
                     for (int i = 0; i <= SecCount / 4 - 1; i++)
-                        FTrack[i + ik, j] = (byte)(r.Next(2) + 1);
+                        FTrack[i + laneStart, j] = (byte)(r.Next(2) + 1);
                 }
             }
         }
