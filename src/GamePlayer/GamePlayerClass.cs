@@ -49,58 +49,58 @@ namespace GamePlayer
             // right rim, so the car oscillates like a pendulum.
             FSpeedUpX += FVectorX * FSpeed;
             FPositionX += FSpeedUpX;
-            double rr;
+            double pull;
             // Beyond the rims cos would go negative and push the wrong way, so a fixed 0.006 pull
             // is used there instead.
             if (Math.Abs(FPositionX) > Math.PI / 2)
-                rr = 6.0/1000;
+                pull = 6.0/1000;
             else
-                rr = Math.Cos(FPositionX) * 6.0/1000;
-            double mm;
+                pull = Math.Cos(FPositionX) * 6.0/1000;
+            double maxSpeed;
             // Speed is capped only on the ramp itself; turbo raises the cap from 0.09 to 0.14 rad
             // per tick.
             if (Math.Abs(FPositionX) <= Math.PI / 2)
             {
-                mm = 0.09;
-                if (turbo) mm += 0.05;
-                if (FSpeedUpX > mm)
+                maxSpeed = 0.09;
+                if (turbo) maxSpeed += 0.05;
+                if (FSpeedUpX > maxSpeed)
                     FSpeedUpX -= 0.009;
-                else if (FSpeedUpX < -mm)
+                else if (FSpeedUpX < -maxSpeed)
                     FSpeedUpX += 0.009;
             }
-            // Past a rim the pull is reversed and the extra rr is applied, bringing the car back
+            // Past a rim the pull is reversed and the extra pull is applied, bringing the car back
             // onto the ramp.
             if (FPositionX > Math.PI / 2)
             {
                 FVectorX = -1;
-                FSpeedUpX -= rr;
+                FSpeedUpX -= pull;
             }
             else if (FPositionX < -Math.PI / 2)
             {
                 FVectorX = 1;
-                FSpeedUpX += rr;
+                FSpeedUpX += pull;
             }
             // Gives 0 when FVectorX is 1 and 180 when it is -1; FAngleY eases a tenth of the way
             // per tick, so the car turns to face its direction over several frames.
-            int ag = 90 - 90 * FVectorX;
-            FAngleY += (ag - FAngleY) / 10;
+            int targetAngle = 90 - 90 * FVectorX;
+            FAngleY += (targetAngle - FAngleY) / 10;
         }
         
         public void Draw()
         {
             OpenGL.OpenGL.glPushMatrix();
-            double nn = FPositionX;
+            double angle = FPositionX;
             // Clamped so the car stays on the ramp edge while its angle is beyond the rim.
-            if (nn > Math.PI / 2) nn = Math.PI / 2;
-            else if (nn < -Math.PI / 2) nn = -Math.PI / 2;
-            double vv = Math.Sin(nn) * 0.95;
-            double lk = -Math.Cos(nn) * 0.95;
-            OpenGL.OpenGL.glTranslatef((float)(vv), (float)(lk), 0);
+            if (angle > Math.PI / 2) angle = Math.PI / 2;
+            else if (angle < -Math.PI / 2) angle = -Math.PI / 2;
+            double x = Math.Sin(angle) * 0.95;
+            double y = -Math.Cos(angle) * 0.95;
+            OpenGL.OpenGL.glTranslatef((float)(x), (float)(y), 0);
             // Lifts the car above the rim by the excess over 1 rad, e.g. PositionX 1.3 lifts it by
             // 0.3.
             if (Math.Abs(FPositionX) > 1)
                 OpenGL.OpenGL.glTranslatef(0, (float)(Math.Abs(FPositionX) - 1), 0);
-            OpenGL.OpenGL.glRotatef((float)(nn * 180 / Math.PI), 0, 0, 1);
+            OpenGL.OpenGL.glRotatef((float)(angle * 180 / Math.PI), 0, 0, 1);
             OpenGL.OpenGL.glTranslatef(0, 0, -3);
             OpenGL.OpenGL.glScalef(0.05f, 0.05f, 0.05f);
             OpenGL.OpenGL.glRotatef((float)(FAngleY), 0, 1, 0);

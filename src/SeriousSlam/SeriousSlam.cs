@@ -922,13 +922,13 @@ namespace NumbersRender
 				// The push/pop keeps the wobble rotation out of the -16 advance below, so the
 				// digits stay in a straight row.
 				OpenGL.OpenGL.glPushMatrix();
-				// The divisor differs per digit, so the digits wobble out of step. r1 swings ±10°
-				// about Z and r2 swings ±16° about X. For i = 1 one r1 cycle takes about 2π·505 ≈
-				// 3170 ms of TickCount.
-				double r1=(Math.Sin((Environment.TickCount/(500+i*5.0)))*10);
-				double r2=(Math.Sin((Environment.TickCount/(600+i*7.0)))*16);
-				OpenGL.OpenGL.glRotatef((float)r1,0,0,1);
-				OpenGL.OpenGL.glRotatef((float)r2,1,0,0);
+				// The divisor differs per digit, so the digits wobble out of step. wobbleZ swings
+				// ±10° about Z and wobbleX swings ±16° about X. For i = 1 one wobbleZ cycle takes
+				// about 2π·505 ≈ 3170 ms of TickCount.
+				double wobbleZ=(Math.Sin((Environment.TickCount/(500+i*5.0)))*10);
+				double wobbleX=(Math.Sin((Environment.TickCount/(600+i*7.0)))*16);
+				OpenGL.OpenGL.glRotatef((float)wobbleZ,0,0,1);
+				OpenGL.OpenGL.glRotatef((float)wobbleX,1,0,0);
 				OpenGL.OpenGL.glBegin(OpenGL.OpenGL.GL_TRIANGLES);
 				// Each character is parsed as a digit and used as a group index, so numbers.obj
 				// must hold its digit groups in order 0 to 9.
