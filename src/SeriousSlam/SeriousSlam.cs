@@ -155,7 +155,6 @@ namespace PABCSystem
 		public BinaryFile()=>InitBinaryFile();
 		public override string ToString()
 		{
-		
 			return "file";
 		}
 	} //end of class BinaryFile
@@ -232,7 +231,6 @@ namespace PABCSystem
 		{
 			InitSet();
 			Elements = new System.Collections.Hashtable();
-			return;
 		}
 		[DebuggerStepThrough]
 		public TypedSet CloneSet()
@@ -267,7 +265,6 @@ namespace PABCSystem
 			InitSet();
 			Elements = new System.Collections.Hashtable();
 			this.len = len;
-			return;
 		}
 		public  TypedSet(object low_bound,object upper_bound)
 		{
@@ -275,7 +272,6 @@ namespace PABCSystem
 			Elements = new System.Collections.Hashtable();
 			this.low_bound = low_bound;
 			this.upper_bound = upper_bound;
-			return;
 		}
 		/// <summary>
 		/// Bits map to elements most significant first: bit 0x80 of byte i is element i*8 and bit
@@ -286,21 +282,17 @@ namespace PABCSystem
 		{
 			InitSet();
 			Elements = new System.Collections.Hashtable();
-			unsafe
+			for (int i=0;i<32;i++)
 			{
-				for (int i=0;i<32;i++)
-				{
-					if ((vals[i] & 0x80)==0x80) Elements.Add(i*8,i*8);
-					if ((vals[i] & 0x40)==0x40) Elements.Add(i*8+1,i*8+1);
-					if ((vals[i] & 0x20)==0x20) Elements.Add(i*8+2,i*8+2);
-					if ((vals[i] & 0x10)==0x10) Elements.Add(i*8+3,i*8+3);
-					if ((vals[i] & 0x8)==0x8) Elements.Add(i*8+4,i*8+4);
-					if ((vals[i] & 0x4)==0x4) Elements.Add(i*8+5,i*8+5);
-					if ((vals[i] & 0x2)==0x2) Elements.Add(i*8+6,i*8+6);
-					if ((vals[i] & 0x1)==0x1) Elements.Add(i*8+7,i*8+7);
-				}
+				if ((vals[i] & 0x80)==0x80) Elements.Add(i*8,i*8);
+				if ((vals[i] & 0x40)==0x40) Elements.Add(i*8+1,i*8+1);
+				if ((vals[i] & 0x20)==0x20) Elements.Add(i*8+2,i*8+2);
+				if ((vals[i] & 0x10)==0x10) Elements.Add(i*8+3,i*8+3);
+				if ((vals[i] & 0x8)==0x8) Elements.Add(i*8+4,i*8+4);
+				if ((vals[i] & 0x4)==0x4) Elements.Add(i*8+5,i*8+5);
+				if ((vals[i] & 0x2)==0x2) Elements.Add(i*8+6,i*8+6);
+				if ((vals[i] & 0x1)==0x1) Elements.Add(i*8+7,i*8+7);
 			}
-			return;
 		}
 		/// <summary>
 		/// Every element must be a string, because the cast throws otherwise. Two strings that
@@ -367,7 +359,6 @@ namespace PABCSystem
 			// len is copied only after AssignSetFrom has clipped, so that clip runs with len 0 and
 			// takes the bounds branch.
 			len = initValue.len;
-			return;
 		}
 		public  TypedSet(object low_bound,object upper_bound,TypedSet initValue)
 		{
@@ -376,7 +367,6 @@ namespace PABCSystem
 			this.low_bound=low_bound;
 			this.upper_bound = upper_bound;
 			AssignSetFrom(initValue);
-			return;
 		}
 		public void CreateIfNeed()
 		{
@@ -938,7 +928,6 @@ namespace NumbersRender
 				OpenGL.OpenGL.glTranslatef(0,0,-16);
 			}
 			OpenGL.OpenGL.glPopMatrix();
-			return;
 		}
 	} //end of class NumbersRenderClass
 } //end of namespace NumbersRender 
@@ -966,7 +955,6 @@ namespace GameMenu
 			InitMenu();
 			FMenuObjects.Add(new VertexBuffer(".\\models\\menu_start.obj"));
 			FMenuObjects.Add(new VertexBuffer(".\\models\\menu_exit.obj"));
-			return;
 		}
 		public int ActiveMenuIndex
 		{
@@ -1044,7 +1032,6 @@ namespace GameEffect
 			VelocityX=_ax;
 			VelocityY=_ay;
 			VelocityZ=_az;
-			return;
 		}
 		/// <summary>
 		/// Each call moves the effect one velocity step. It returns false once any coordinate
