@@ -68,7 +68,7 @@ namespace GamePlayer
                 else if (FSpeedUpX < -maxSpeed)
                     FSpeedUpX += 0.009;
             }
-            // Past a rim the pull is reversed and the extra pull is applied, bringing the car back
+            // Past a rim FVectorX is reversed and the extra pull is applied, bringing the car back
             // onto the ramp.
             if (FPositionX > Math.PI / 2)
             {
